@@ -13,7 +13,7 @@ public class cheez_fact_3 : MonoBehaviour {
 			}
 	}
 	void Start () {
-        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.top);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.TOP_CENTER);
     }
     /// <summary>
     /// Sugar step: tilt the first dispenser, pour for 3 seconds, then move the bowl along the belt

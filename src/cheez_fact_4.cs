@@ -19,7 +19,7 @@ public class cheez_fact_4 : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.top);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.TOP_CENTER);
     }
     IEnumerator on_machine()
     {

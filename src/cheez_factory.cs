@@ -26,7 +26,7 @@ public class cheez_factory : MonoBehaviour
     /// </summary>
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 
         iTween.MoveTo(GameObject.Find("Cheese_text"), iTween.Hash("y", 1.37f, "time", 1f, "easetype", iTween.EaseType.linear,
           "islocal", true));

@@ -23,7 +23,7 @@ public class cheez_factory2 : MonoBehaviour
 
     private void Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
     }
 
     IEnumerator open_door() {

@@ -25,7 +25,7 @@ public class cream_factory : MonoBehaviour
     /// </summary>
     IEnumerator Start ()
     {
-    	DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomCenter);
+    	TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
     	iTween.MoveTo(GameObject.Find("cream_text"), iTween.Hash("y", 1.63f,"time",1f,"easetype", iTween.EaseType.linear,"islocal",true));
     	yield return new WaitForSeconds(0.5f);
 

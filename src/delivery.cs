@@ -17,7 +17,7 @@ public class delivery : MonoBehaviour {
     }
 
 	IEnumerator Start () {
-    	DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopCenter);
+    	TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.TOP_CENTER);
     	iTween.MoveTo(GameObject.Find("-Deliver-Cake-To-Customer"), iTween.Hash("y", 2.33f,"time",1f,"easetype", iTween.EaseType.linear,"islocal",true));
     	yield return new WaitForSeconds(0.5f);
 

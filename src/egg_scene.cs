@@ -80,7 +80,7 @@ public class egg_scene : MonoBehaviour
     {
         // The title slides in, the voice plays after 0.5 s, and the title slides out 2 s after
         // that.
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 		iTween.MoveTo(GameObject.Find("Vector-Smart-Objecttt"), iTween.Hash("y", 1.89f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds(0.5f);	
 		        play_sound("its time to collect eggs from poultry farm (1)",1);

@@ -17,7 +17,7 @@ public class egg_scene2 : MonoBehaviour
     IEnumerator Start()
     {
 
-		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM);
+		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
         play_sound("chicks sound (1)", 1);
             // All three entities head to the same x. Their different times (7, 6 and 5 s) give
             // each one a different speed.

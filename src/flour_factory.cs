@@ -21,7 +21,7 @@ public class flour_factory : MonoBehaviour
     }
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
         iTween.MoveTo(GameObject.Find("flourrr"), iTween.Hash("y", 2.07f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(0.5f);
         play_sound("lets make flour from wheat (1)", 1);

@@ -18,7 +18,7 @@ public class freez_scene : MonoBehaviour
     }
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 		iTween.MoveTo(GameObject.Find("freezerr"), iTween.Hash("y", 2.55f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds(0.5f);	
 		        play_sound("its time to cool down cake in to freezer (1)",1);

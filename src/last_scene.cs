@@ -45,7 +45,7 @@ public class last_scene : MonoBehaviour
     // Use this for initialization
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
         iTween.MoveTo(GameObject.Find("celebration"), iTween.Hash("y", 2.55f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal" , true));
         yield return new WaitForSeconds(.5f);
         play_sound("lets enjoy the party (1)", 1);

@@ -18,7 +18,7 @@ public class milkFactory : MonoBehaviour
     // Use this for initialization
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
         iTween.MoveTo(GameObject.Find("Vector-Smart-Object11"), iTween.Hash("y", 1.85f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(.5f);
         play_sound("its time to get fresh milk from cow (1)", 1);

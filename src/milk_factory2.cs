@@ -14,7 +14,7 @@ public class milk_factory2 : MonoBehaviour
     }
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
         // The sound runs exactly as long as the five-second machine move.
         play_sound("moving machine (1)", 1);
         iTween.MoveTo(GameObject.Find("milk_machine"), iTween.Hash("x", -.52, "y", -2.25, "time", 5, "easetype", iTween.EaseType.linear));

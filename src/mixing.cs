@@ -179,7 +179,7 @@ public class mixing : MonoBehaviour
 	/// out, then a three-second conveyor run.
 	/// </summary>
 	IEnumerator Start () {
-		DorbeVan.HideAddBanner ();
+		TeldetixAli.HideAddBanner ();
 		Debug.Log (GameManager.Instance.bowlMove.ToString ());
 		if(GameManager.Instance.bowlMove) {
 			//rotating bowl

@@ -29,7 +29,7 @@ public class oil_factory : MonoBehaviour
 	/// The net slides in at the same moment the banner leaves.
 	/// </summary>
 	IEnumerator Start () {
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomLeft);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BOTTOM_LEFT);
 		iTween.MoveTo(GameObject.Find("Vector-Smart-Object-copy-188"), iTween.Hash("y", 1.76f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds(0.5f);
 		play_sound ("lets make oil from sunflower seeds (1)", 1);

@@ -27,7 +27,7 @@ public class oil_factory_2 : MonoBehaviour {
     /// </summary>
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomRight);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_RIGHT);
         move_obj("basket", -3.27f, -0.28f, 1f);
         yield return new WaitForSeconds(1);
         sprite_renderer_bool("hand-1", true);

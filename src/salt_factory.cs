@@ -21,7 +21,7 @@ public class salt_factory : MonoBehaviour
 
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomLeft);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_LEFT);
         // The title slides in, the voice line plays half a second later, and after two more
         // seconds the title slides out and the hint hand starts looping.
         iTween.MoveTo(GameObject.Find("Crush-Salt-Into-Small-Pieces"), iTween.Hash("y", 1.76f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));

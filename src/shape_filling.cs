@@ -78,7 +78,7 @@ public class shape_filling : MonoBehaviour {
     /// </summary>
     void Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.centerBottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
     }
 
     void Update()

@@ -32,7 +32,7 @@ public class sugar_factory : MonoBehaviour {
     /// </summary>
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.centerBottom);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 
         iTween.MoveTo(GameObject.Find("lets-make-sugar-from-sugarcane"), iTween.Hash("y", 2.05f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(0.5F);

@@ -35,7 +35,7 @@ public class sugar_factory2 : MonoBehaviour
 		// Without this reset a second visit to the scene would carry over the old press count and
 		// packHandle would skip straight past its branches.
 		flagSugar = 0;
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.TeldetixAdPostionAtBottom);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 		iTween.MoveTo(GameObject.Find("hand-1"),iTween.Hash("x",-15.77,"y",-0.23,"easeType",iTween.EaseType.linear,"islocal",true,"looptype","loop"));
 	}
 

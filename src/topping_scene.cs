@@ -81,7 +81,7 @@ public class topping_scene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomLeft);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BOTTOM_LEFT);
 	}
 	
 	void Update () {
