@@ -85,12 +85,14 @@ namespace UnityEngine
 			go.Send ("OnMouseUp", null);
 		}
 
-		public static void DragTo (GameObject go, GameObject target)
+		// The cursor holds go at the grab point (its position + grab) and moves it to the
+		// target's position + grab.
+		public static void DragTo (GameObject go, GameObject target, Vector3 grab = default)
 		{
-			Input.mousePosition = go.transform.position;
+			Input.mousePosition = go.transform.position + grab;
 			go.Send ("OnMouseDown", null);
 			Frame ();
-			Input.mousePosition = target.transform.position;
+			Input.mousePosition = target.transform.position + grab;
 			go.Send ("OnMouseDrag", null);
 			Frame ();
 			Collider own = go.GetComponent<Collider> ();
