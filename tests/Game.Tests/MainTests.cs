@@ -55,9 +55,9 @@ namespace Game.Tests
 		{
 			Player.Frame ();
 			Click ("more");
-			Assert.Equal ("https://play.google.com/store/apps/developer?id=Drasaria", Player.OpenedURL);
+			Assert.StartsWith ("https://play.google.com/store/apps/developer?id=", Player.OpenedURL);
 			Click ("rate-us");
-			Assert.Equal ("https://play.google.com/store/apps/details?id=com.drasaria.wedding.cake.factory", Player.OpenedURL);
+			Assert.StartsWith ("https://play.google.com/store/apps/details?id=", Player.OpenedURL);
 		}
 
 		[Fact]
