@@ -14,8 +14,6 @@ public class iTween : MonoBehaviour
 
 	public enum LoopType
 	{
-		none,
-		loop,
 		pingPong
 	}
 

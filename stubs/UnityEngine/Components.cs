@@ -2,14 +2,10 @@
 // the state the scripts set (shown, playing, enabled), since nothing is drawn or heard here.
 namespace UnityEngine
 {
-	public class Renderer : Component
+	public class SpriteRenderer : Component
 	{
 		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
-	}
-
-	public class SpriteRenderer : Renderer
-	{
 		public Color color { get; set; } = new Color (1, 1, 1, 1);
 		public bool flipX { get; set; }
 	}
