@@ -21,14 +21,6 @@ namespace Game.Tests
 
 		static void Near (double expected, float actual) => Assert.Equal (expected, actual, 2);
 
-		static void NextLoads (string button, int number, string scene)
-		{
-			Click (button);
-			RunUntil ("LoadingScene", 1);
-			Assert.Equal (number, LoadingScene.SceneNumber);
-			RunUntil (scene, 1);
-		}
-
 		static readonly string[] Bottles = { "milk-bottle3", "milk-bottle1", "milk-bottle-2" };
 
 		static void BuildCheeseFactory ()

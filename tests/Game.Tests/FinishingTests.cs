@@ -66,9 +66,7 @@ namespace Game.Tests
 		static void NextGoesTo (string scene, int number)
 		{
 			Assert.True (Shown ("next") && On ("next"));
-			Click ("next");
-			RunUntil (scene, 0.1f);
-			Assert.Equal (number, LoadingScene.SceneNumber);
+			NextLoads ("next", number, scene);
 		}
 
 		// Scene 18: the moulds (step 1) and chocolate moulds (step 2) with their see-through pieces.

@@ -144,10 +144,7 @@ namespace Game.Tests
 			Assert.False (On ("next"));
 			Player.Run (0.3f);
 			Assert.True (On ("next") && Shown ("next"));
-			Click ("next");
-			RunUntil ("LoadingScene", 1);
-			Assert.Equal (4, LoadingScene.SceneNumber);
-			RunUntil ("milk_factory2", 1);
+			NextLoads ("next", 4, "milk_factory2");
 		}
 
 		[Fact]
@@ -182,10 +179,7 @@ namespace Game.Tests
 			}
 			Assert.True (On ("next") && Shown ("next"));
 			Assert.False (Shown ("hand-1"));
-			Click ("next");
-			RunUntil ("LoadingScene", 1);
-			Assert.Equal (2, LoadingScene.SceneNumber);
-			RunUntil ("Mixing", 1);
+			NextLoads ("next", 2, "Mixing");
 		}
 
 		[Fact]
@@ -297,10 +291,7 @@ namespace Game.Tests
 			Assert.False (eggScene.next_btn.activeSelf);
 			Player.Run (1);
 			Assert.True (eggScene.next_btn.activeSelf && Shown ("egg"));
-			Click ("next_btn");
-			RunUntil ("LoadingScene", 1);
-			Assert.Equal (2, LoadingScene.SceneNumber);
-			RunUntil ("Mixing", 1);
+			NextLoads ("next_btn", 2, "Mixing");
 		}
 	}
 }

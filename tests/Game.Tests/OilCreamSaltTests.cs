@@ -49,14 +49,6 @@ namespace Game.Tests
 		protected static void Near (float expected, float actual) => Assert.Equal (expected, actual, 3);
 		protected static float Fill (string name) => Find (name).GetComponent<Image> ().fillAmount;
 
-		protected static void NextLoads (int number, string scene)
-		{
-			Click ("next");
-			Player.Frame ();
-			Assert.Equal ("LoadingScene", Active);
-			Assert.Equal (number, LoadingScene.SceneNumber);
-			RunUntil (scene, 1);
-		}
 	}
 
 	// Scene 14, oil_factory: oil_factory.cs, oil_trigger.cs on flowe_collider and bowl_collider.
@@ -145,7 +137,7 @@ namespace Game.Tests
 		public void NextLoadsOilFactory2 ()
 		{
 			Play (3);
-			NextLoads (15, "oil_factory_2");
+			NextLoads ("next", 15, "oil_factory_2");
 		}
 	}
 
@@ -232,7 +224,7 @@ namespace Game.Tests
 		public void NextLoadsMixing ()
 		{
 			Play (5);
-			NextLoads (2, "Mixing");
+			NextLoads ("next", 2, "Mixing");
 		}
 	}
 
@@ -332,7 +324,7 @@ namespace Game.Tests
 		public void NextLoadsMixing ()
 		{
 			Play (7);
-			NextLoads (2, "Mixing");
+			NextLoads ("next", 2, "Mixing");
 		}
 	}
 
@@ -424,7 +416,7 @@ namespace Game.Tests
 		public void NextLoadsMixing ()
 		{
 			Play (4);
-			NextLoads (2, "Mixing");
+			NextLoads ("next", 2, "Mixing");
 		}
 	}
 }

@@ -225,10 +225,7 @@ namespace Game.Tests
 			Assert.Equal (0.292022f, Find ("juice-copy-44").transform.localScale.y, 3);
 			Assert.True (Shown ("next"));
 			Assert.True (On ("next"));
-			Click ("next");
-			RunUntil ("LoadingScene", 0.1f);
-			Assert.Equal (18, LoadingScene.SceneNumber);
-			RunUntil ("shape_filling", 1);
+			NextLoads ("next", 18, "shape_filling");
 		}
 
 		[Fact]

@@ -119,10 +119,7 @@ namespace Game.Tests
 		public void NextGoesThroughLoadingSceneToSugarFactory2 ()
 		{
 			Find ("next").GetComponent<tk2dButton> ().enabled = true;
-			Click ("next");
-			RunUntil ("LoadingScene", 1);
-			Assert.Equal (6, LoadingScene.SceneNumber);
-			RunUntil ("sugar_factory2", 1);
+			NextLoads ("next", 6, "sugar_factory2");
 		}
 	}
 
@@ -228,10 +225,7 @@ namespace Game.Tests
 		public void NextGoesThroughLoadingSceneToMixing ()
 		{
 			Find ("next").GetComponent<tk2dButton> ().enabled = true;
-			Click ("next");
-			RunUntil ("LoadingScene", 1);
-			Assert.Equal (2, LoadingScene.SceneNumber);
-			RunUntil ("Mixing", 1);
+			NextLoads ("next", 2, "Mixing");
 		}
 	}
 }

@@ -74,6 +74,15 @@ namespace Game.Tests
 		protected static void Click (string name) => Player.Click (Find (name));
 		protected static void DragTo (string name, string target) => Player.DragTo (Find (name), Find (target));
 
+		// Clicks the button; LoadingScene loads with that number and goes on to the scene.
+		protected static void NextLoads (string button, int number, string scene)
+		{
+			Click (button);
+			RunUntil ("LoadingScene", 1);
+			Assert.Equal (number, LoadingScene.SceneNumber);
+			RunUntil (scene, 1);
+		}
+
 		// Runs until the scene is active, at most the given game time.
 		protected static void RunUntil (string scene, float seconds = 10)
 		{
