@@ -58,7 +58,9 @@ public static class Program
 
 	static void Button (string name, Component handler, string message)
 	{
-		tk2dButton button = new GameObject (name).AddComponent<tk2dButton> ();
+		GameObject go = new GameObject (name);
+		go.AddComponent<BoxCollider> ();
+		tk2dButton button = go.AddComponent<tk2dButton> ();
 		button.targetObject = handler.gameObject;
 		button.messageName = message;
 	}

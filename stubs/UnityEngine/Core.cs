@@ -72,7 +72,6 @@ namespace UnityEngine
 	{
 		internal static double now;
 
-		public static float time => (float)now;
 		public static float deltaTime => Player.FrameTime;
 	}
 

@@ -77,32 +77,48 @@ namespace UnityEngine
 				Frame ();
 		}
 
+		// Mouse messages reach go only where its collider is enabled at the press; once pressed,
+		// it gets its release.
 		public static void Click (GameObject go)
 		{
 			Input.mousePosition = go.transform.position;
-			go.Send ("OnMouseDown", null);
+			bool pressed = Hit (go);
+			if (pressed)
+				go.Send ("OnMouseDown", null);
 			Frame ();
-			go.Send ("OnMouseUp", null);
+			if (pressed)
+				go.Send ("OnMouseUp", null);
 		}
 
 		// The cursor holds go at the grab point (its position + grab) and moves it to the
-		// target's position + grab.
+		// target's position + grab. The two touch only where the drag moved go.
 		public static void DragTo (GameObject go, GameObject target, Vector3 grab = default)
 		{
-			Input.mousePosition = go.transform.position + grab;
-			go.Send ("OnMouseDown", null);
+			Vector3 start = go.transform.position;
+			Input.mousePosition = start + grab;
+			bool pressed = Hit (go);
+			if (pressed)
+				go.Send ("OnMouseDown", null);
 			Frame ();
 			Input.mousePosition = target.transform.position + grab;
-			go.Send ("OnMouseDrag", null);
+			if (pressed)
+				go.Send ("OnMouseDrag", null);
 			Frame ();
 			Collider own = go.GetComponent<Collider> ();
 			Collider other = target.GetComponent<Collider> ();
-			if (go.activeInHierarchy && target.activeInHierarchy && own != null && other != null && own.enabled && other.enabled) {
+			if (!go.transform.position.Equals (start) && go.activeInHierarchy && target.activeInHierarchy && own != null && other != null && own.enabled && other.enabled) {
 				go.Send ("OnTriggerEnter", other);
 				target.Send ("OnTriggerEnter", own);
 			}
 			Frame ();
-			go.Send ("OnMouseUp", null);
+			if (pressed)
+				go.Send ("OnMouseUp", null);
+		}
+
+		static bool Hit (GameObject go)
+		{
+			Collider own = go.GetComponent<Collider> ();
+			return own != null && own.enabled;
 		}
 
 		// GetKeyDown of that key is true during the next frame.

@@ -14,7 +14,8 @@ namespace Game.Tests
 				Prop (name, false);
 		}
 
-		static void Draggable (string name, bool collider) => Prop (name, true, collider).AddComponent<Drag> ();
+		// A draggable object stands below the colliders it is taken to.
+		static void Draggable (string name, bool collider, float x = 0) => Prop (name, true, collider).AddComponent<Drag> ().transform.position = new Vector3 (x, -2, 0);
 		static void Trigger (string name, bool collider) => Prop (name, true, collider).AddComponent<cheez_trigger> ();
 		static Transform At (string name) => Find (name).transform;
 		static SpriteRenderer Sprite (string name) => Find (name).GetComponent<SpriteRenderer> ();
@@ -30,8 +31,8 @@ namespace Game.Tests
 			Props ("Cheese_text", "lets make cheese from milk (1)", "click-blip (1)", "fire (1)", "liquid_pouring (1)", "particle1 (1)",
 				"Particle System", "Particle System (1)", "CompltPartical", "milklayer", "milklayer1", "bowl", "bg", "hand-1", "hand (4))");
 			Hidden ("fire", "hand-1 (1)", "hand-1 (2)", "hand-1 (3)", "hand-1 (4)", "hand-1 (5)");
-			foreach (string bottle in Bottles)
-				Draggable (bottle, bottle == "milk-bottle3");
+			for (int i = 0; i < 3; i++)
+				Draggable (Bottles[i], i == 0, 3 + 1.5f * i);
 			Trigger ("milk_collider", true);
 			Button ("walve", script, "walve", true);
 			Button ("Vector-Smart-Object-copy-107", script, "handle1");
@@ -69,12 +70,14 @@ namespace Game.Tests
 		public void CheeseFactoryBottleDraggedOutOfOrderDoesNotPour ()
 		{
 			BuildCheeseFactory ();
-			foreach (string bottle in new[] { "milk-bottle1", "milk-bottle-2" }) {
-				DragTo (bottle, "milk_collider");
-				Player.Run (1.5f);
-				Assert.False (Find ("Particle System").GetComponent<ParticleSystem> ().isPlaying);
-				Assert.Equal (0, At (bottle).eulerAngles.z);
-			}
+			DragTo ("milk-bottle3", "milk_collider");
+			DragTo ("milk-bottle1", "milk_collider");
+			Player.Run (4.6f);
+			Near (3, At ("milk-bottle3").position.x);
+			DragTo ("milk-bottle-2", "milk_collider");
+			Player.Run (1.5f);
+			Assert.False (Find ("Particle System").GetComponent<ParticleSystem> ().isPlaying);
+			Assert.Equal (0, At ("milk-bottle-2").eulerAngles.z);
 			Assert.False (ColliderOn ("milk-bottle-2"));
 		}
 

@@ -96,7 +96,7 @@ namespace Game.Tests
 			Shapes (scene, pieces: i => Enumerable.Range (1, 3).SelectMany (topping => Pieces (i + 1, topping)).ToArray ());
 			Props ("click-blip (1)", "Clik_1 (2)", "Hit_03", "particle 1 (1)", "Spiral_02.1.2 Fairydust", "CompltPartical");
 			Prop ("hand-1", false);
-			Prop ("showerr", true, false);
+			Prop ("showerr", true, false).transform.position = new Vector3 (3, 1, 0);
 			Prop ("couple_col", false, false).AddComponent<couple_trigger> ();
 			for (int i = 0; i < 3; i++)
 				Button (Toppings[i], scene, Toppings[i], i == 0);

@@ -89,8 +89,8 @@ namespace Game.Tests
 			Prop ("netcollider", true, false).AddComponent<wheat_trigger> ();
 			Prop ("machineTrigger").AddComponent<wheat_trigger> ();
 			Prop ("bus").AddComponent<wheat_trigger> ();
-			Draggable ("bucket", false);
-			flour.flourPack = Draggable ("Group-4-copy-22", false);
+			Draggable ("bucket", false, 3, -2);
+			flour.flourPack = Draggable ("Group-4-copy-22", false, -3, -2);
 			flour.next_btn = Button ("next_btn", flour, "next", shown: false);
 			Button ("roller", flour, "roller");
 			Button ("on", flour, "machineOn", enabled: true);

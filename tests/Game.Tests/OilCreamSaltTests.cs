@@ -40,7 +40,13 @@ namespace Game.Tests
 			return names;
 		}
 
-		protected static GameObject Draggable (string name, bool collider = true) => Prop (name, true, collider).AddComponent<Drag> ().gameObject;
+		// A draggable object stands below the colliders it is taken to.
+		protected static GameObject Draggable (string name, bool collider = true)
+		{
+			GameObject go = Prop (name, true, collider);
+			go.AddComponent<Drag> ().transform.position = new Vector3 (0, -2, 0);
+			return go;
+		}
 
 		protected static void Trigger<T> (string name, bool collider = true) where T : Component => Prop (name, true, collider).AddComponent<T> ();
 		protected static Transform At (string name) => Find (name).transform;

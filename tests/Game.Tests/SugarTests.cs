@@ -25,6 +25,7 @@ namespace Game.Tests
 			for (int cane = 0; cane < 4; cane++) {
 				GameObject stalk = Prop (Cane (cane), true, cane == 0);
 				stalk.tag = "ganna";
+				stalk.transform.position = new Vector3 (2 + cane, -1, 0);
 				Prop (cane == 0 ? "dirt" : "dirt (" + cane + ")");
 				foreach (string leaf in Leaves (cane)) {
 					GameObject go = Prop (leaf, true, false);
@@ -38,6 +39,7 @@ namespace Game.Tests
 			foreach (string trigger in new[] { "cutting-tool", "canTrigger", "canTriggerDown", "washTrigger", "showerTrigger", "dryTrigger", "dryDownTrigger" })
 				Find (trigger).AddComponent<sugarcan_trigger> ();
 			Find ("cutting-tool").AddComponent<Drag> ();
+			Find ("shower").transform.position = new Vector3 (0, 2, 0);
 			Button ("on", factory, "onDryMachine");
 			Button ("next", factory, "next", false, false);
 			Player.Run (3.5f); // the intro banner comes and goes
@@ -80,6 +82,8 @@ namespace Game.Tests
 		[Fact]
 		public void EachCaneIsCutStrippedAndStackedThenTheBackgroundSlidesToTheWasher ()
 		{
+			Click ("leave (9)");
+			Assert.Same (Find (Cane (1)).transform, Find ("leave (9)").transform.parent);
 			for (int cane = 0; cane < 4; cane++) {
 				CutStripAndStack (cane);
 				Assert.True (cane == 3 || (Draggable ("cutting-tool") && ColliderOn (Cane (cane + 1))));
@@ -140,8 +144,11 @@ namespace Game.Tests
 			for (int i = 1; i <= 11; i++)
 				Prop ("hand-1 (" + i + ")", false);
 			Prop ("fire", false);
-			for (int cane = 0; cane < 4; cane++)
-				Prop (SugarTests.Cane (cane), true, cane == 0).AddComponent<Drag> ().tag = "ganna";
+			for (int cane = 0; cane < 4; cane++) {
+				GameObject stalk = Prop (SugarTests.Cane (cane), true, cane == 0);
+				stalk.AddComponent<Drag> ().tag = "ganna";
+				stalk.transform.position = new Vector3 (2 + cane, -1, 0);
+			}
 			foreach (string bag in new[] { "packed-sugar", "packed-sugar (1)", "packed-sugar (2)" })
 				Prop (bag, true, false).AddComponent<Drag> ().tag = "sugarpack";
 			Prop ("jucieCollder").AddComponent<sugarcan_trigger> ();
