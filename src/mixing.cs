@@ -170,7 +170,7 @@ public class mixing : MonoBehaviour
 		iTween.MoveTo(GameObject.Find("milk-bottle3"), iTween.Hash("x", -3.47, "time", 1, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds(1f);
 		GameObject.Find("milk-bottle3").GetComponent<BoxCollider>().enabled = true;
-		sprite_renderer_bool("hand (4)",true);
+		sprite_renderer_bool("hand (4))",true);
 
 	}
 

@@ -47,6 +47,7 @@ namespace Game.Tests
 			Prop ("milk-bottle3", true, false).AddComponent<Drag> ();
 			Prop ("sugarpack").AddComponent<Drag> ();
 			Prop ("Group-4-copy-2").AddComponent<Drag> ();
+			Find ("oil_").tag = "oil_";
 			Prop ("bowl_trigger").AddComponent<bowl_trigger> ();
 			Prop ("bowl_trigger_2").AddComponent<bowl_2_trigger> ();
 			mixing scene = new GameObject ("mixing").AddComponent<mixing> ();
@@ -155,8 +156,11 @@ namespace Game.Tests
 			Mixing ();
 			Player.Run (1.6f);
 			Assert.Equal (x, Local (ingredient).x, 2);
+			Assert.True (Shown ("hand (4))"));
 			DragTo (ingredient, "bowl_trigger");
+			Assert.False (Shown ("hand (4))"));
 			Player.Run (8);
+			Assert.False (Shown ("hand (4)"));
 			Assert.True (On ("rotater"));
 			Assert.True (Find ("Hit_03").GetComponent<ParticleSystem> ().isPlaying);
 			Assert.False (On (next));
