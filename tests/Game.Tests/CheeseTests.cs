@@ -122,6 +122,7 @@ namespace Game.Tests
 			Click ("Vector-Smart-Object (1)");
 			Player.Run (6.1f);
 			Near (3.95, At ("bowl").localPosition.x);
+			Assert.False (On ("Vector-Smart-Object (2)"));
 			Click ("Vector-Smart-Object");
 			Player.Run (6.1f);
 			Near (5.88, At ("bowl").localPosition.x);

@@ -51,17 +51,6 @@ namespace Game.Tests
 			Assert.Equal (expected.y, actual.y, 3);
 		}
 
-		// Runs that long and gives the highest fill the layer reached.
-		static float Peak (Image layer, float seconds)
-		{
-			float peak = 0;
-			for (float t = 0; t < seconds; t += Player.FrameTime) {
-				Player.Frame ();
-				peak = Math.Max (peak, layer.fillAmount);
-			}
-			return peak;
-		}
-
 		// next is offered and loads LoadingScene, which goes on to that build index.
 		static void NextGoesTo (string scene, int number)
 		{
@@ -116,7 +105,9 @@ namespace Game.Tests
 				Assert.True (On ("handle_1") && !On ("handle_2"));
 				Click ("handle_1");
 				Image layer = scene.filling_layer.GetComponent<Image> ();
-				Assert.InRange (Peak (layer, 6), 0.85f, 1);
+				Player.Run (2); // the rise has ended, the drain not begun
+				Assert.InRange (layer.fillAmount, 0.85f, 1);
+				Player.Run (4);
 				Assert.InRange (layer.fillAmount, 0, 0.15f);
 				Assert.All (Baked[shape - 1], piece => Assert.InRange (Alpha (piece), 0.85f, 1));
 				NextGoesTo ("freez_scene", 19);
@@ -158,7 +149,9 @@ namespace Game.Tests
 				Assert.True (On ("handle_2") && !On ("handle_1"));
 				Click ("handle_2");
 				Image layer = scene.choco_layer.GetComponent<Image> ();
-				Assert.InRange (Peak (layer, 11), 0.55f, 0.75f);
+				Player.Run (2); // the rise has ended, the drain not begun
+				Assert.InRange (layer.fillAmount, 0.55f, 0.75f);
+				Player.Run (9);
 				Assert.Equal (0, layer.fillAmount, 3);
 				At (MouldEnds[shape - 1], Find (ChocolateMoulds[shape - 1]).transform.localPosition);
 				Assert.True (On ("machine (1)"));

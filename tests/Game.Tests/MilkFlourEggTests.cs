@@ -192,6 +192,10 @@ namespace Game.Tests
 			Assert.Equal (new Vector3 (5, 2, 0), Local ("right2"));
 			Assert.NotNull (Find ("right2").GetComponent<Drag> ());
 			Assert.False (ColliderOn ("right3"));
+			DragTo ("right1", "downTrigger");
+			Player.Run (1.1f);
+			Assert.True (ColliderOn ("right2"));
+			Assert.False (ColliderOn ("right3"));
 		}
 
 		[Fact]
@@ -203,8 +207,10 @@ namespace Game.Tests
 			Assert.False (Shown ("hand-1"));
 			Player.Run (10.1f);
 			Assert.True (Shown ("hand-1 (1)"));
-			for (int i = 0; i < 7; i++)
+			for (int i = 0; i < 7; i++) {
+				Assert.False (On ("roller"));
 				DragTo ("cuting-wheat (" + i + ")", "netcollider");
+			}
 			Assert.True (On ("roller"));
 			Assert.False (ColliderOn ("netcollider"));
 			for (int i = 0; i < 7; i++) {

@@ -163,18 +163,22 @@ namespace Game.Tests
 			Player.Frame ();
 		}
 
-		// Steps 2 to 5: the handles, round, the levers and the rotator, then on-button.
+		// Steps 2 to 5: the handles (the juice pot fills, the background pans, the round hint shows), round, the levers and the rotator, then on-button.
 		static void RunTheMachine ()
 		{
 			Click ("handle");
 			Click ("handle (1)");
 			Click ("handle (2)");
 			Player.Run (14);
+			Assert.Equal (1.025f, Find ("juice_pot").transform.localScale.y, 3);
+			Assert.Equal (-1.45f, Find ("bg").transform.position.x, 3);
+			Assert.True (Shown ("hand-1 (4)"));
 			Click ("round");
 			Player.Run (8.5f);
 			Click ("handlee1");
 			Click ("handlee2");
 			Player.Run (7.5f);
+			Assert.Equal (91, Find ("handlee1").transform.eulerAngles.z, 2);
 			Click ("rotator");
 			Player.Run (3.5f);
 			Click ("handlee3");
