@@ -104,17 +104,16 @@ namespace UnityEngine
 			if (pressed)
 				go.Send ("OnMouseDrag", null);
 			Frame ();
-			Collider own = go.GetComponent<Collider> ();
-			Collider other = target.GetComponent<Collider> ();
-			if (!go.transform.position.Equals (start) && go.activeInHierarchy && target.activeInHierarchy && own != null && other != null && own.enabled && other.enabled) {
-				go.Send ("OnTriggerEnter", other);
-				target.Send ("OnTriggerEnter", own);
+			if (!go.transform.position.Equals (start) && go.activeInHierarchy && target.activeInHierarchy && Hit (go) && Hit (target)) {
+				go.Send ("OnTriggerEnter", target.GetComponent<Collider> ());
+				target.Send ("OnTriggerEnter", go.GetComponent<Collider> ());
 			}
 			Frame ();
 			if (pressed)
 				go.Send ("OnMouseUp", null);
 		}
 
+		// go has a Collider and it is switched on.
 		static bool Hit (GameObject go)
 		{
 			Collider own = go.GetComponent<Collider> ();
