@@ -20,10 +20,10 @@ public class Drag : MonoBehaviour {
     Vector3 offset;
     GameObject sugarCan;
     /// <summary>
-    /// Counts the leaves tapped so far. It is static, so every leaf shares it and it is kept across
-    /// scene loads; it only counts upward.
+    /// Counts the leaves tapped so far. It is static, so every leaf shares it; sugar_factory sets it
+    /// back to 0 as its scene starts.
     /// </summary>
-    static int leaveCounter = 0;
+    public static int leaveCounter = 0;
   
     IEnumerator OnMouseDown()
     {
@@ -296,12 +296,12 @@ public class Drag : MonoBehaviour {
         {
             // Play restarts the source, so the click restarts on every drag frame.
             play_sound("click-blip (1)", 1);
-            // Local y is held at -0.64 once it rises above -0.65; world x is held at 0.49 once it
-            // falls below 0.5.
+            // Local y is held at -0.64 once it rises above -0.65, keeping local x; world x is held
+            // at 0.49 once it falls below 0.5.
             if (gameObject.transform.localPosition.y > -0.65)
             {
                 Debug.Log("kkkk");
-                gameObject.transform.localPosition = new Vector2(gameObject.transform.position.x, -0.64f);
+                gameObject.transform.localPosition = new Vector2(gameObject.transform.localPosition.x, -0.64f);
             }
             if (gameObject.transform.position.x < 0.5)
             {

@@ -4,13 +4,12 @@ using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 public class cheez_fact_4 : MonoBehaviour {
 	/// <summary>
-	/// Static fields keep their values across scene reloads, so door state persists if the player
-	/// leaves and returns.
+	/// doorIndication is static, so Start clears it for each visit; the door state starts closed.
 	/// </summary>
-	private static bool dooropen=false;
+	private bool dooropen=false;
 	public static bool doorIndication;
 	bool cheezIndication;
-	static bool bowl_box;
+	bool bowl_box;
 	void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.Escape)) { 
@@ -19,6 +18,7 @@ public class cheez_fact_4 : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
+		doorIndication = false;
         TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.TOP_CENTER);
     }
     IEnumerator on_machine()

@@ -80,6 +80,7 @@ public class cheez_factory : MonoBehaviour
    IEnumerator handle2() {
         play_sound("click-blip (1)",1);
         GameObject.Find("hand-1 (5)").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("Vector-Smart-Object-copy-107 (1)").GetComponent<tk2dButton>().enabled = false;
 
         iTween.RotateTo(GameObject.Find("Vector-Smart-Object-copy-107 (1)"), iTween.Hash("z", 200, "easetype", iTween.EaseType.linear, "time", .5f));
 

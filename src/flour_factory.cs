@@ -8,12 +8,8 @@ public class flour_factory : MonoBehaviour
 {
     public GameObject flourPack=null;
     public GameObject next_btn=null;
-    /// <summary>
-    /// These are static, so they keep their values across reloads of this scene instead of going
-    /// back to 5 and 0.4369737.
-    /// </summary>
-    static int wheatFalling = 5;
-    static float sc = 0.4369737f;
+    int wheatFalling = 5;
+    float sc = 0.4369737f;
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
@@ -37,6 +33,8 @@ public class flour_factory : MonoBehaviour
     IEnumerator roller()
     {
         play_sound("popup (6)", 1);
+        // Turned off while the roller turns, and back on once its batch has dropped.
+        GameObject.Find("roller").GetComponent<tk2dButton>().enabled = false;
         wheatFalling += 5;
         // sc rises by 0.11 per tap, for example 0.4369737 + 7 × 0.11 = 1.2069737 after seven taps.
         sc += 0.11f;
@@ -64,6 +62,7 @@ public class flour_factory : MonoBehaviour
                 }
             }
             play_sound("weat falling", 0);
+            GameObject.Find("roller").GetComponent<tk2dButton>().enabled = true;
         }
         else
         {

@@ -102,6 +102,10 @@ public class main : MonoBehaviour {
 		btn_bool ("play-button",false);
 			action_particle ("Spiral_02.1.2 Fairydust", 1);
 		yield return new WaitForSeconds(2f);
+		// A new run: Mixing plays its intro, shape filling begins at step 1 and the egg door is shut.
+		GameManager.Instance.bowlMove = true;
+		GameManager.Instance.step = 1;
+		GameManager.Instance.doorOpen = false;
 		LoadingScene.SceneNumber = 1;
 		SceneManager.LoadScene("LoadingScene");
 	}

@@ -303,6 +303,7 @@ public class mixing : MonoBehaviour
 	}
 
 	void cream_btn() {
+		btn_bool ("cream_btn", false);
 
 		GameManager.Instance.cream_factory = true;
 

@@ -9,11 +9,8 @@ public class oil_factory : MonoBehaviour
 	public GameObject below_lines;
 	public GameObject above_lines;
 	public GameObject[] nuts;
-	/// <summary>
-	/// These are static, so their values survive this scene being reloaded within the same run.
-	/// </summary>
-	static int seed_falling=0;
-	static float seed_scale = 0.3393697f;
+	int seed_falling=0;
+	float seed_scale = 0.3393697f;
 
 	void Update(){
 

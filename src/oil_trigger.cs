@@ -4,10 +4,10 @@ using System.Collections;
 public class oil_trigger : MonoBehaviour
 {
     /// <summary>
-    /// Static, so the count is shared by every oil_trigger and survives scene reloads; reaching 10
-    /// relies on each of the ten flowers counting exactly once.
+    /// Counted by the flower collider; reaching 10 relies on each of the ten flowers counting
+    /// exactly once.
     /// </summary>
-    static int flower_counter = 0;
+    int flower_counter = 0;
 
    
 

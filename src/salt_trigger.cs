@@ -7,10 +7,13 @@ using UnityEngine.UI;
 /// </summary>
 public class salt_trigger : MonoBehaviour {
 	/// <summary>
-	/// Counts the scoops taken so far. It is static, so every copy shares it and it survives scene
-	/// loads; only the scoop branch changes it, and only upward.
+	/// Counts the scoops taken so far. It is static, so every copy shares it; Start clears it for
+	/// each visit, and only the scoop branch raises it.
 	/// </summary>
 	private static int col_counter=0;
+	void Start(){
+		col_counter=0;
+	}
 	/// <summary>
 	/// Unity runs an IEnumerator trigger handler as a coroutine, so the waits pace the sequence; a
 	/// second entry starts a parallel run.

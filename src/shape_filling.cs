@@ -333,6 +333,7 @@ public class shape_filling : MonoBehaviour {
             move_obj("bg", -4.68f, 0f, 4f);
             move_obj("house_baked (1))", 5.58f,-1.08f, 2f);
 
+            yield return new WaitForSeconds(4f);
             btn_bool("machine (1)", true);
         }
 
@@ -376,6 +377,7 @@ public class shape_filling : MonoBehaviour {
             play_sound("conveyer-belt (1)", 1);
             move_obj("bg", -4.68f, 0f, 4f);
             move_obj("couple_baked (1)", 5.46f, -0.32f, 2f);
+            yield return new WaitForSeconds(4f);
             btn_bool("machine (1)", true);
         }
     }

@@ -32,6 +32,7 @@ public class sugar_factory : MonoBehaviour {
     /// </summary>
     IEnumerator Start()
     {
+        Drag.leaveCounter = 0;
         TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 
         iTween.MoveTo(GameObject.Find("lets-make-sugar-from-sugarcane"), iTween.Hash("y", 2.05f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));

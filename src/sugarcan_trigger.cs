@@ -9,16 +9,13 @@ using UnityEngine;
 /// </summary>
 public class sugarcan_trigger : MonoBehaviour {
     /// <summary>
-    /// Static, so the count is shared by every instance and survives scene reloads; it is never
-    /// reset here, so a second play-through starts with the count at 4 or more and no shower branch
-    /// runs.
+    /// Counted by the shower trigger for each visit.
     /// </summary>
-    static int gannaCounter = 0;
+    int gannaCounter = 0;
     /// <summary>
-    /// Static and never reset here, like gannaCounter; a replay keeps counting from 3, so the truck
-    /// branch needs exactly three packs across the whole session.
+    /// Counted by the truck for each visit; the truck branch needs exactly three packs.
     /// </summary>
-    static int packCounter;
+    int packCounter;
 	/// <summary>
 	/// Declared as IEnumerator, so Unity runs it as a coroutine and the WaitForSeconds yields pause
 	/// only this step; a second trigger entering meanwhile starts its own coroutine alongside.

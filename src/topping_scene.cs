@@ -81,6 +81,8 @@ public class topping_scene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		// Each visit counts its own three decorations.
+		GameManager.Instance.btn_counter = 0;
 		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BOTTOM_LEFT);
 	}
 	

@@ -9,10 +9,9 @@ using UnityEngine;
 public class wheat_trigger : MonoBehaviour {
 
 	/// <summary>
-	/// Static, so the count carries over to a reloaded scene. It keeps its value until the domain
-	/// resets.
+	/// Counted by the net collider for each visit.
 	/// </summary>
-	static int wheatCounter=0;
+	int wheatCounter=0;
 	/// <summary>
 	/// As a coroutine, Unity runs the timed steps of each stage without blocking other frames.
 	/// </summary>

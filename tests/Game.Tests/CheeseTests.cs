@@ -134,8 +134,7 @@ namespace Game.Tests
 			NextLoads ("next_btn", 13, "cheez_fact_4");
 		}
 
-		[Fact]
-		public void CheeseFact4MakesPacksAndShipsTheCheeseAndGoesToMixing ()
+		static void BuildCheeseFact4 ()
 		{
 			Load ("cheez_fact_4");
 			cheez_fact_4 script = Script<cheez_fact_4> ();
@@ -154,6 +153,12 @@ namespace Game.Tests
 			Button ("on_pack", script, "on_pack");
 			Button ("handle-2", script, "pack_hndle");
 			Button ("next", script, "next", shown: false);
+		}
+
+		[Fact]
+		public void CheeseFact4MakesPacksAndShipsTheCheeseAndGoesToMixing ()
+		{
+			BuildCheeseFact4 ();
 			Click ("door");
 			Player.Run (2.1f);
 			Near (-0.21, At ("door").localScale.x);
@@ -180,6 +185,20 @@ namespace Game.Tests
 			Assert.True (Find ("tyer").GetComponent<Animator> ().enabled);
 			Assert.True (Shown ("next") && On ("next"));
 			NextLoads ("next", 2, "Mixing");
+		}
+
+		// Played again after leaving with the door open and the bowl in: the door opens again and frees the bowl.
+		[Fact]
+		public void CheeseFact4ASecondVisitOpensTheDoorAndFreesTheBowlAgain ()
+		{
+			for (int visit = 0; visit < 2; visit++) {
+				BuildCheeseFact4 ();
+				Click ("door");
+				Player.Run (2.1f);
+				Near (-0.21, At ("door").localScale.x);
+				Assert.True (ColliderOn ("bowl") && ColliderOn ("vector_col"));
+				DragTo ("bowl", "vector_col");
+			}
 		}
 	}
 }

@@ -167,7 +167,6 @@ namespace Game.Tests
 		{
 			for (int shape = 1; shape <= 3; shape++) {
 				Game.shape = shape;
-				Game.btn_counter = 0;
 				topping_scene scene = Topping ();
 				Player.Frame ();
 				ShowsOnly (scene);
@@ -244,7 +243,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void DragFollowsAtTheGrabOffsetSnapsBackAndHoldsPumpsInTheirStrip ()
+		public void DragFollowsAtTheGrabOffsetSnapsBackAndHoldsPumpsAndTheShowerInTheirStrips ()
 		{
 			GameObject pump = Prop ("pump");
 			pump.transform.position = new Vector3 (2, 1, 0);
@@ -261,6 +260,16 @@ namespace Game.Tests
 				Player.DragTo (pump, spot);
 				Assert.Equal (held, released);
 			}
+			// The shower is held at local y -0.64 under its parent and keeps its local x.
+			Prop ("click-blip (1)");
+			GameObject shower = Prop ("shower");
+			shower.transform.parent = Obj ("can").transform;
+			shower.transform.parent.position = new Vector3 (1, 0, 0);
+			shower.transform.localPosition = new Vector3 (0, -1, 0);
+			shower.AddComponent<Drag> ().ActionUpEvent += () => released = shower.transform.position;
+			spot.transform.position = new Vector3 (1.5f, 0.5f, 0);
+			Player.DragTo (shower, spot);
+			Assert.Equal (new Vector3 (1.5f, -0.64f, 0), released);
 		}
 
 		[Fact]

@@ -50,6 +50,19 @@ namespace Game.Tests
 			RunUntil ("selection", 1);
 		}
 
+		// After a finished run, Play starts a new one: Mixing's intro, shape filling's first step and the egg scene's closed door.
+		[Fact]
+		public void PlayAfterAFinishedRunStartsANewOne ()
+		{
+			Game.bowlMove = false;
+			Game.step = 2;
+			Game.doorOpen = true;
+			Player.Frame ();
+			Click ("play-button");
+			RunUntil ("LoadingScene", 3);
+			Assert.True (Game.bowlMove && Game.step == 1 && !Game.doorOpen);
+		}
+
 		[Fact]
 		public void MoreAndRateUsOpenTheStore ()
 		{

@@ -240,6 +240,43 @@ namespace Game.Tests
 			RunUntil ("Mixing", 1);
 		}
 
+		// The stalks cut and laid on the net, ready for the roller.
+		static void Stalks ()
+		{
+			Player.Run (3.6f);
+			DragTo ("wheat-cutting-tool", "wheat_collider");
+			Player.Run (10.1f);
+			for (int i = 0; i < 7; i++)
+				DragTo ("cuting-wheat (" + i + ")", "netcollider");
+		}
+
+		[Fact]
+		public void FlourFactoryRollerTappedTwiceAtOnceDropsOneBatch ()
+		{
+			Load ("flour_factory");
+			Stalks ();
+			Click ("roller");
+			Click ("roller");
+			Player.Run (2);
+			Assert.True (Shown ("wheat (9)") && !Shown ("wheat (10)"));
+			Assert.True (On ("roller"));
+		}
+
+		// Played again after leaving at the first roll: the stalks and the rolls count from the start.
+		[Fact]
+		public void FlourFactoryASecondVisitCountsTheStalksAndRollsAfresh ()
+		{
+			for (int visit = 0; visit < 2; visit++) {
+				Load ("flour_factory");
+				Stalks ();
+				Assert.True (On ("roller"));
+				Click ("roller");
+				Player.Run (4.5f);
+				Assert.True (Shown ("wheat (9)") && !Shown ("wheat (10)"));
+				Assert.Equal (0.5469737f, Find ("wheat-seeds").transform.localScale.y, 3);
+			}
+		}
+
 		[Fact]
 		public void EggSceneFirstVisitDoorZoomsInAndLoadsEggScene2 ()
 		{

@@ -1,20 +1,17 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-	// Scenes 14 to 17: a new run's script statics, the scene loaded, and their tests' helpers.
+	// Scenes 14 to 17: the scene loaded, and their tests' helpers.
 	public abstract class OilCreamSaltScene : World
 	{
 		protected Action[] steps;
 
 		protected OilCreamSaltScene (string scene)
 		{
-			foreach ((Type type, string field, object value) in new (Type, string, object)[] { (typeof (oil_factory), "seed_falling", 0), (typeof (oil_factory), "seed_scale", 0.3393697f), (typeof (oil_trigger), "flower_counter", 0), (typeof (salt_trigger), "col_counter", 0) })
-				type.GetField (field, BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, value);
 			Load (scene);
 		}
 
@@ -63,6 +60,11 @@ namespace Game.Tests
 		public OilCreamSaltOilFactoryTests () : base ("oil_factory")
 		{
 			Game.oil_factory = true;
+			Build ();
+		}
+
+		void Build ()
+		{
 			Props ("Vector-Smart-Object-copy-188", "lets make oil from sunflower seeds (1)", "cleaning-net", "click5 (1)", "drop (1)", "fan (1)", "Clik_1 (1)", "particle 1 (1)", "Hit_03", "seed_particle", "air_particle", "CompltPartical", "bg", "seeds_bowl", "hand-1");
 			Hidden ("hand-1 (1)");
 			Hidden (Numbered ("seed", 0, 59));
@@ -105,6 +107,21 @@ namespace Game.Tests
 			Player.Run (0.5f);
 			Assert.True (On ("roller"));
 			Assert.Equal ("cleaning-net", At ("flower10").parent.name);
+		}
+
+		// Played again after leaving at the first roll: the flowers and the rolls count from the start.
+		[Fact]
+		public void ASecondVisitCountsTheFlowersAndRollsAfresh ()
+		{
+			Plant (10);
+			Roll (1);
+			Load ("oil_factory");
+			Build ();
+			Plant (10);
+			Assert.True (On ("roller"));
+			Roll (1);
+			Assert.True (Shown ("seed (9)") && !Shown ("seed (10)"));
+			Near (0.3393697f + 0.17f, At ("seeds_bowl").localScale.y);
 		}
 
 		[Fact]
@@ -340,6 +357,11 @@ namespace Game.Tests
 		public OilCreamSaltSaltFactoryTests () : base ("salt_factory")
 		{
 			Game.salt_factory = true;
+			Build ();
+		}
+
+		void Build ()
+		{
 			Props ("lets crush the salt into small pieces (1)", "mixing-rotate machine (1)", "Clik_1 (1)", "click-blip (1)", "particle 1 (1)", "salt_particle", "Hit_03", "Hit_03 (1)", "Hit_03 (2)", "Hit_03 (3)", "CompltPartical", "Crush-Salt-Into-Small-Pieces", "handd", "bg", "Vector-Smart-Object3", "salt", "front", "tyer", "bus");
 			Hidden (Numbered ("hand", 1, 6));
 			Hidden ("layer");
@@ -390,6 +412,18 @@ namespace Game.Tests
 			Scoop (1);
 			Player.Run (4);
 			Near (-0.43f, LocalX ("bg"));
+			Assert.True (On ("on"));
+		}
+
+		// Played again after finishing the scoops: the fourth scoop of this visit enables on.
+		[Fact]
+		public void ASecondVisitCountsItsOwnFourScoops ()
+		{
+			Scoop (4);
+			Load ("salt_factory");
+			Build ();
+			Scoop (4);
+			Player.Run (4);
 			Assert.True (On ("on"));
 		}
 

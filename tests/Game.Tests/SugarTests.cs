@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,7 +11,11 @@ namespace Game.Tests
 
 		public SugarTests ()
 		{
-			typeof (sugarcan_trigger).GetField ("gannaCounter", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, 0);
+			Build ();
+		}
+
+		static void Build ()
+		{
 			Load ("sugar_factory");
 			sugar_factory factory = Obj ("GameObject", typeof (AudioSource)).AddComponent<sugar_factory> ();
 			factory.click_sound = factory.cutting_sound = factory.leave_cutting = factory.ganna_place = factory.GetComponent<AudioSource> ();
@@ -119,6 +122,24 @@ namespace Game.Tests
 			Assert.True (Shown ("next") && On ("next"));
 		}
 
+		// Played again after leaving at the first wash: the leaves and the shower count from the start.
+		[Fact]
+		public void ASecondVisitStripsAndWashesLikeTheFirst ()
+		{
+			for (int visit = 0; visit < 2; visit++) {
+				if (visit == 1)
+					Build ();
+				for (int cane = 0; cane < 4; cane++)
+					CutStripAndStack (cane);
+				Player.Run (3.1f);
+				DragTo (Cane (0), "washTrigger");
+				Player.Run (0.4f);
+				DragTo ("shower", "showerTrigger");
+				Player.Run (10.5f);
+				Assert.True (DropAlpha (0) == 1 && DropAlpha (22) == 1);
+			}
+		}
+
 		[Fact]
 		public void NextGoesThroughLoadingSceneToSugarFactory2 ()
 		{
@@ -130,9 +151,15 @@ namespace Game.Tests
 	// Scene 6, sugar_factory2: sugar_factory2.cs and sugarcan_trigger.cs.
 	public class SugarFactory2Tests : World
 	{
+		static readonly string[] Bags = { "packed-sugar", "packed-sugar (1)", "packed-sugar (2)" };
+
 		public SugarFactory2Tests ()
 		{
-			typeof (sugarcan_trigger).GetField ("packCounter", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, 0);
+			Build ();
+		}
+
+		static void Build ()
+		{
 			Load ("sugar_factory2");
 			sugar_factory2 factory = new GameObject ("GameObject").AddComponent<sugar_factory2> ();
 			factory.juiceLayer = Obj ("juice-layer", typeof (Image));
@@ -149,7 +176,7 @@ namespace Game.Tests
 				stalk.AddComponent<Drag> ().tag = "ganna";
 				stalk.transform.position = new Vector3 (2 + cane, -1, 0);
 			}
-			foreach (string bag in new[] { "packed-sugar", "packed-sugar (1)", "packed-sugar (2)" })
+			foreach (string bag in Bags)
 				Prop (bag, true, false).AddComponent<Drag> ().tag = "sugarpack";
 			Prop ("jucieCollder").AddComponent<sugarcan_trigger> ();
 			Prop ("truck").AddComponent<sugarcan_trigger> ();
@@ -186,6 +213,16 @@ namespace Game.Tests
 			Click ("on-button");
 		}
 
+		// The machine, then handle2 three times: the bags are packed and the truck comes.
+		static void Pack ()
+		{
+			RunTheMachine ();
+			for (int press = 0; press < 3; press++) {
+				Click ("handle2");
+				Player.Run (press < 2 ? 5.1f : 17.5f);
+			}
+		}
+
 		[Fact]
 		public void FourCanesPressedFillTheJuiceAndShowTheHandleHint ()
 		{
@@ -215,14 +252,10 @@ namespace Game.Tests
 		[Fact]
 		public void ThreePacksBringTheTruckAndLoadingTheBagsSendsItOff ()
 		{
-			RunTheMachine ();
-			for (int press = 0; press < 3; press++) {
-				Click ("handle2");
-				Player.Run (press < 2 ? 5.1f : 17.5f);
-			}
+			Pack ();
 			Assert.Equal (18.99f, Find ("truck").transform.localPosition.x, 3);
 			Assert.False (Find ("front-tyer").GetComponent<Animator> ().enabled);
-			foreach (string bag in new[] { "packed-sugar", "packed-sugar (1)", "packed-sugar (2)" }) {
+			foreach (string bag in Bags) {
 				Assert.True (ColliderOn (bag));
 				DragTo (bag, "truck");
 				Assert.Null (Find (bag));
@@ -230,6 +263,21 @@ namespace Game.Tests
 			Player.Run (1.1f);
 			Assert.Equal (22.99f, Find ("truck").transform.localPosition.x, 3);
 			Assert.True (Game.sugarFactory && On ("next") && Shown ("next"));
+		}
+
+		// Played again after loading the truck: it leaves with this visit's three bags.
+		[Fact]
+		public void ASecondVisitNeedsItsOwnThreeBags ()
+		{
+			for (int visit = 0; visit < 2; visit++) {
+				if (visit == 1)
+					Build ();
+				Pack ();
+				foreach (string bag in Bags)
+					DragTo (bag, "truck");
+				Player.Run (1.1f);
+				Assert.Equal (22.99f, Find ("truck").transform.localPosition.x, 3);
+			}
 		}
 
 		[Fact]

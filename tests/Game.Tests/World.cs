@@ -15,7 +15,6 @@ namespace Game.Tests
 		{
 			Player.Reset ();
 			typeof (GameManager).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
-			typeof (Drag).GetField ("leaveCounter", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, 0);
 			LoadingScene.SceneNumber = 0;
 			SceneManager.sceneLoaded += (scene, mode) => {
 				if (scene.name == "LoadingScene")
