@@ -311,11 +311,11 @@ public class sugar_factory2 : MonoBehaviour
 	void action_particle(string ob,int i)
 	{
 		if (i == 1) {
-			(GameObject.Find(ob).GetComponent<ParticleSystem>() as ParticleSystem).Play ();
+			GameObject.Find(ob).GetComponent<ParticleSystem>().Play ();
 
 		}
 		if (i == 0) {
-			(GameObject.Find(ob).GetComponent<ParticleSystem>() as ParticleSystem).Stop ();
+			GameObject.Find(ob).GetComponent<ParticleSystem>().Stop ();
 
 		}
 	}
@@ -325,9 +325,9 @@ public class sugar_factory2 : MonoBehaviour
 	/// </summary>
 	void play_sound(string ob, int i){
 		if (i == 1) {
-			(GameObject.Find(ob).GetComponent<AudioSource>() as AudioSource).Play ();
+			GameObject.Find(ob).GetComponent<AudioSource>().Play ();
 		} else {
-			(GameObject.Find(ob).GetComponent<AudioSource>() as AudioSource).Stop ();
+			GameObject.Find(ob).GetComponent<AudioSource>().Stop ();
 		}
 	}
 }
