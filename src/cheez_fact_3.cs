@@ -44,7 +44,7 @@ public class cheez_fact_3 : MonoBehaviour {
         GameObject.Find("Vector-Smart-Object").GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("hand-1").GetComponent<SpriteRenderer>().enabled = true;
         // Moves the hint hand above the button just enabled.
-        GameObject.Find("hand-1").transform.transform.localPosition=new Vector2(3.55f,0.98f);
+        GameObject.Find("hand-1").transform.localPosition=new Vector2(3.55f,0.98f);
     }
     IEnumerator milk_handle()
     {
@@ -68,7 +68,7 @@ public class cheez_fact_3 : MonoBehaviour {
         play_sound("conveyer-belt (1)", 0);
         GameObject.Find("Vector-Smart-Object (2)").GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("hand-1").GetComponent<SpriteRenderer>().enabled = true;
-        GameObject.Find("hand-1").transform.transform.localPosition = new Vector2(5.32f,0.98f);
+        GameObject.Find("hand-1").transform.localPosition = new Vector2(5.32f,0.98f);
     }
     IEnumerator lemon_handle()
     {

@@ -93,7 +93,7 @@ public class cheez_fact_4 : MonoBehaviour {
 			// must run before the door can be used again.
 			dooropen = false;
             Debug.Log("door close now");
-			GameObject.Find ("hand-1 (2)").transform.position = new Vector2(-2.79f,5.86f);;
+			GameObject.Find ("hand-1 (2)").transform.position = new Vector2(-2.79f,5.86f);
 			GameObject.Find("hand-1 (3)").GetComponent<SpriteRenderer>().enabled = true;
             iTween.ScaleTo(GameObject.Find("door"), iTween.Hash("x", 1, "time", 1f, "easetype", iTween.EaseType.linear));
             GameObject.Find("door").GetComponent<tk2dButton>().enabled = false;

@@ -25,7 +25,7 @@ public class main : MonoBehaviour {
 
 		// The title slides in over 1 s; the sounds and particle burst below wait on this yield so
 		// they start once it has arrived.
-		iTween.MoveTo (GameObject.Find ("tittle"), iTween.Hash ("x", (-2.28), "time", 1, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find ("tittle"), iTween.Hash ("x", -2.28, "time", 1, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (1f);
 
 
@@ -39,7 +39,7 @@ public class main : MonoBehaviour {
 		// Blinking runs as its own coroutine so it does not hold up the waits in Start.
 		StartCoroutine (eyeClose ());
 		Debug.Log ("fdfffs");
-		iTween.MoveTo (GameObject.Find ("texture-machine1"), iTween.Hash ("x", (1.81), "speed", (0.8), "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find ("texture-machine1"), iTween.Hash ("x", 1.81, "speed", 0.8, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (3f);
 		yield return new WaitForSeconds (4f);	
 		// The chocolate bar starts draining only after 8 s in total (1 + 3 + 4).
@@ -52,12 +52,12 @@ public class main : MonoBehaviour {
 		{
 			// Fill rises 0.01 per frame, so it takes about 100 frames to fill and its speed
 			// follows the frame rate.
-			layerChoco.gameObject.GetComponent<Image> ().fillAmount = i;
-			heart.gameObject.GetComponent<Image> ().fillAmount  = i;
+			layerChoco.GetComponent<Image> ().fillAmount = i;
+			heart.GetComponent<Image> ().fillAmount  = i;
 			i = i + 0.01f;
 			// Image clamps fillAmount to 0..1, so once i passes 1 this reads exactly 1, even
 			// though i is built from float steps and never equals 1.
-			if (layerChoco.gameObject.GetComponent<Image> ().fillAmount == 1) {
+			if (layerChoco.GetComponent<Image> ().fillAmount == 1) {
 				chocoFlag = false;
 				chocoLayerFlag =true;
 			}
@@ -75,9 +75,9 @@ public class main : MonoBehaviour {
 			Debug.Log (i+string.Empty);
 			// Only the chocolate bar drains and the heart stays full. i goes below 0, the clamp
 			// gives 0, and that ends the drain.
-			layerChoco.gameObject.GetComponent<Image> ().fillAmount = i;
+			layerChoco.GetComponent<Image> ().fillAmount = i;
 			i = i - 0.01f;
-			if (layerChoco.gameObject.GetComponent<Image> ().fillAmount == 0) {
+			if (layerChoco.GetComponent<Image> ().fillAmount == 0) {
 				ch_1 = false;
 			}
 		}

@@ -69,7 +69,7 @@ public class mixing : MonoBehaviour
 			scale_obj("milk", 0.92f,0.02f);
 			// Alpha 0.75 matches the end of the fade played after cheese, so the oil layout looks
 			// the same when the scene is reloaded.
-			GameObject.Find ("juice-copy-4").GetComponent<SpriteRenderer> ().color = (new Color(1f,1f,1f,0.75f));
+			GameObject.Find ("juice-copy-4").GetComponent<SpriteRenderer> ().color = new Color(1f,1f,1f,0.75f);
 			StartCoroutine (rotate_oil ());
 
 		}
@@ -77,14 +77,14 @@ public class mixing : MonoBehaviour
 			GameObject.Find("grid (1)").transform.position = new Vector2(4.16f ,0.05f);
 			GameObject.Find("grid").transform.position = new Vector2(29.84f ,0.05f);
 			scale_obj("milk", 0.92f,0.02f);
-			GameObject.Find ("juice-copy-4").GetComponent<SpriteRenderer> ().color = (new Color(1f,1f,1f,1f));
+			GameObject.Find ("juice-copy-4").GetComponent<SpriteRenderer> ().color = new Color(1f,1f,1f,1f);
 			StartCoroutine (rotate_cream ());
 		}
 		if (GameManager.Instance.salt_factory) {
 			GameObject.Find("grid (1)").transform.position = new Vector2(4.16f ,0.05f);
 			GameObject.Find("grid").transform.position = new Vector2(29.84f ,0.05f);
 			scale_obj("milk", 0.92f,0.02f);
-			GameObject.Find ("juice-copy-4").GetComponent<SpriteRenderer> ().color = (new Color(1f,1f,1f,1f));
+			GameObject.Find ("juice-copy-4").GetComponent<SpriteRenderer> ().color = new Color(1f,1f,1f,1f);
 
 			// Salt is the last ingredient. Every earlier item has its collider turned off below,
 			// so only the salt can be dragged into the bowl.

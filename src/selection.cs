@@ -23,22 +23,22 @@ public class selection : MonoBehaviour {
 		// The banner sits at the top centre on this screen.
 		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.TOP_CENTER);
 		belt_sound.Play ();
-		iTween.MoveTo (GameObject.Find ("lines"), iTween.Hash ("x", (0.03), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.MoveTo (GameObject.Find ("below_lines1"), iTween.Hash ("x", (0.06), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.MoveTo (GameObject.Find ("below_lines"), iTween.Hash ("x", (10.06), "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find ("lines"), iTween.Hash ("x", 0.03, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find ("below_lines1"), iTween.Hash ("x", 0.06, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find ("below_lines"), iTween.Hash ("x", 10.06, "time", 3f, "easetype", iTween.EaseType.linear));
 
 		// FindWithTag returns a single object, so only one "bolt" turns. All gears turn by the
 		// same -291.86 degrees over 3 s, so they move with the belt.
-		iTween.RotateTo (GameObject.FindWithTag ("bolt"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nut1"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nut1 (1)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nut1 (2)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nut1 (3)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nut1 (4)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nutback (1)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nutback (2)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nutback (3)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
-		iTween.RotateTo (GameObject.Find ("nutback (4)"), iTween.Hash ("z", (-291.86), "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.FindWithTag ("bolt"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nut1"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nut1 (1)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nut1 (2)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nut1 (3)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nut1 (4)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nutback (1)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nutback (2)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nutback (3)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("nutback (4)"), iTween.Hash ("z", -291.86, "time", 3f, "easetype", iTween.EaseType.linear));
 
 		// This wait matches the 3 s tweens. The belt sound stops and the shape buttons are enabled
 		// only here, so a shape cannot be picked while the belt is moving.
