@@ -38,7 +38,7 @@ public class GameManager  {
     public bool cream_factory;
     public bool salt_factory;
     public int shape;
-    public int cc;
+    public int topping;
     public int btn_counter;
     public GameObject dryObj;
     /// <summary>

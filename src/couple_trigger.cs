@@ -4,16 +4,16 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the decorating sequence when the piping tool is dropped on the cake, choosing the pieces
-/// by GameManager.Instance.shape (1 butter, 2 chocolate, 3 strawberry) and GameManager.Instance.cc
-/// (1 flowers, 2 almonds, 3 trim).
+/// by GameManager.Instance.shape (1 butter, 2 chocolate, 3 strawberry) and
+/// GameManager.Instance.topping (1 flowers, 2 almonds, 3 trim).
 /// </summary>
 public class couple_trigger : MonoBehaviour
 {
     /// <summary>
-    /// This static field is never read here; every branch below reads GameManager.Instance.cc
+    /// This static field is never read here; every branch below reads GameManager.Instance.topping
     /// instead.
     /// </summary>
-    static int cc = 3;  //delcare variable for cake select
+    static int topping = 3;  //delcare variable for cake select
     /// <summary>
     /// Returning IEnumerator lets Unity run this trigger as a coroutine, so the waits below pace
     /// the decorating steps.
@@ -28,7 +28,7 @@ public class couple_trigger : MonoBehaviour
     		if(GameManager.Instance.shape==3)
     		{
     			//cake 1
-    			if(GameManager.Instance.cc==1)
+    			if(GameManager.Instance.topping==1)
     			{
     				// Stops the looping hint-hand tween before it is reset and hidden, so the
     				// tween cannot move it again afterwards.
@@ -110,7 +110,7 @@ public class couple_trigger : MonoBehaviour
     				btn_bool("badaam",true);
 	    		}
     			//cake2
-    			if(GameManager.Instance.cc==2)
+    			if(GameManager.Instance.topping==2)
     			{
                     iTween.Stop(GameObject.Find("hand-1"));
 
@@ -165,7 +165,7 @@ public class couple_trigger : MonoBehaviour
                     btn_bool("gulaab",true);
     			}
     			//cake 3
-    			if(GameManager.Instance.cc==3)
+    			if(GameManager.Instance.topping==3)
     			{
                     iTween.Stop(GameObject.Find("hand-1"));
 
@@ -217,8 +217,8 @@ public class couple_trigger : MonoBehaviour
 
                     GameManager.Instance.btn_counter = GameManager.Instance.btn_counter+1;
     			}
-                // This runs for any cc under this shape, even one with no matching block, and then
-                // parks the tool off to the side.
+                // This runs for any topping under this shape, even one with no matching block, and
+                // then parks the tool off to the side.
                 yield return new WaitForSeconds(2f);
 
                 // Stops any tween still running on the tool, or it would pull the tool away from
@@ -235,7 +235,7 @@ public class couple_trigger : MonoBehaviour
             {
                 // For the butter cake the tool starts lower and moves along a shorter path than it
                 // does on the strawberry cake.
-                if (GameManager.Instance.cc == 1) {
+                if (GameManager.Instance.topping == 1) {
                     iTween.Stop(GameObject.Find("hand-1"));
 
                     GameObject.Find("hand-1").transform.localPosition = new Vector2(1.89f,1.42f);
@@ -282,7 +282,7 @@ public class couple_trigger : MonoBehaviour
 
                 // This branch sets no wait after its last move; the 2 second wait further down
                 // lets that move end before the tween is stopped.
-                if(GameManager.Instance.cc==2)
+                if(GameManager.Instance.topping==2)
                 {
                     iTween.Stop(GameObject.Find("hand-1"));
 
@@ -322,7 +322,7 @@ public class couple_trigger : MonoBehaviour
                     btn_bool("gulaab",true);
                 }
 
-                if (GameManager.Instance.cc == 3) {
+                if (GameManager.Instance.topping == 3) {
                     iTween.Stop(GameObject.Find("hand-1"));
 
                     GameObject.Find("hand-1").transform.localPosition = new Vector2(1.89f,1.42f);
@@ -371,7 +371,7 @@ public class couple_trigger : MonoBehaviour
             {
                 // For the chocolate cake the pass has three legs, and the middle one takes only 1
                 // second.
-                if(GameManager.Instance.cc == 1)
+                if(GameManager.Instance.topping == 1)
                 {
                     iTween.Stop(GameObject.Find("hand-1"));
 
@@ -428,7 +428,7 @@ public class couple_trigger : MonoBehaviour
                     btn_bool("badaam",true);
                 }
 
-                if(GameManager.Instance.cc==2)
+                if(GameManager.Instance.topping==2)
                 {
                     iTween.Stop(GameObject.Find("hand-1"));
 
@@ -485,7 +485,7 @@ public class couple_trigger : MonoBehaviour
                     btn_bool("gulaab",true);
                 }
 
-                if (GameManager.Instance.cc == 3) {
+                if (GameManager.Instance.topping == 3) {
                     iTween.Stop(GameObject.Find("hand-1"));
 
                     GameObject.Find("hand-1").transform.localPosition = new Vector2(1.89f,1.42f);

@@ -28,9 +28,9 @@ public class topping_scene : MonoBehaviour {
 	/// </summary>
 	static int btn_counter=0;
 	/// <summary>
-	/// The three topping handlers differ only in the button they disable and the value of cc. The
-	/// hand hint loops toward the cake, and showerr becomes draggable with couple_col enabled as
-	/// its target.
+	/// The three topping handlers differ only in the button they disable and the topping they set.
+	/// The hand hint loops toward the cake, and showerr becomes draggable with couple_col enabled
+	/// as its target.
 	/// </summary>
 	void phool(){
 		play_sound ("click-blip (1)",1);
@@ -38,7 +38,7 @@ public class topping_scene : MonoBehaviour {
 		sprite_renderer_bool ("hand-1", true);
 
 		btn_bool ("phool", false);
-		GameManager.Instance.cc = 1;
+		GameManager.Instance.topping = 1;
 		box_collider_bool ("showerr", true);
 		// AddComponent adds another Drag each time it runs, so showerr can end up with more than
 		// one.
@@ -52,7 +52,7 @@ public class topping_scene : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("hand-1"), iTween.Hash("x",-0.62f, "y",-0.65f, "easeType", iTween.EaseType.linear,"looptype","loop","islocal",true));
 		sprite_renderer_bool ("hand-1", true);
 		btn_bool ("badaam", false);
-		GameManager.Instance.cc = 2;
+		GameManager.Instance.topping = 2;
 		box_collider_bool ("showerr", true);
 		GameObject.Find ("showerr").AddComponent<Drag>();
 		box_collider_bool ("couple_col", true);
@@ -64,7 +64,7 @@ public class topping_scene : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("hand-1"), iTween.Hash("x",-0.62f, "y",-0.65f, "easeType", iTween.EaseType.linear,"looptype","loop","islocal",true));
 		sprite_renderer_bool ("hand-1", true);
 		btn_bool ("gulaab", false);
-		GameManager.Instance.cc = 3;
+		GameManager.Instance.topping = 3;
 		box_collider_bool ("showerr", true);
 		GameObject.Find ("showerr").AddComponent<Drag>();
 		box_collider_bool ("couple_col", true);
