@@ -19,7 +19,7 @@ public class egg_scene : MonoBehaviour
         // openDoor sets doorOpen before it loads egg_scene_2, so when this scene is entered again
         // the walk-out plays instead of the hint hand.
         if (GameManager.Instance.doorOpen)			
-            StartCoroutine(func_());
+            StartCoroutine(henLaysEgg());
         
         else
         GameObject.Find("hand-1").GetComponent<SpriteRenderer>().enabled = true;
@@ -29,7 +29,7 @@ public class egg_scene : MonoBehaviour
     /// The waits add up to 1+3+3+2+4+2+2 = 17 seconds before the next button and the completion
     /// effects appear.
     /// </summary>
-    IEnumerator func_()
+    IEnumerator henLaysEgg()
     {
         GameObject.Find("open-door").GetComponent<SpriteRenderer>().enabled = true;
         doorHen.SetActive(true);

@@ -9,7 +9,7 @@ public class flour_factory : MonoBehaviour
     public GameObject flourPack=null;
     public GameObject next_btn=null;
     int wheatFalling = 5;
-    float sc = 0.4369737f;
+    float seed_scale = 0.4369737f;
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
@@ -36,12 +36,13 @@ public class flour_factory : MonoBehaviour
         // Turned off while the roller turns, and back on once its batch has dropped.
         GameObject.Find("roller").GetComponent<tk2dButton>().enabled = false;
         wheatFalling += 5;
-        // sc rises by 0.11 per tap, for example 0.4369737 + 7 × 0.11 = 1.2069737 after seven taps.
-        sc += 0.11f;
+        // seed_scale rises by 0.11 per tap, for example 0.4369737 + 7 × 0.11 = 1.2069737 after
+        // seven taps.
+        seed_scale += 0.11f;
         iTween.RotateTo(GameObject.Find("roller"), iTween.Hash("z",21.93, "easetype", iTween.EaseType.linear, "time", 0.5f));
         yield return new WaitForSeconds(0.5f);
         iTween.RotateTo(GameObject.Find("roller"), iTween.Hash("z", -0.4, "easetype", iTween.EaseType.linear, "time", 0.5f));
-        iTween.ScaleTo(GameObject.Find("wheat-seeds"), iTween.Hash("y", sc, "easetype", iTween.EaseType.linear, "time", 4f, "islocal", true));
+        iTween.ScaleTo(GameObject.Find("wheat-seeds"), iTween.Hash("y", seed_scale, "easetype", iTween.EaseType.linear, "time", 4f, "islocal", true));
 
         // The scale is applied before this check, so the tap that finishes the roller still grows
         // the seeds.

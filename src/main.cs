@@ -6,12 +6,12 @@ using UnityEngine.SceneManagement;
 public class main : MonoBehaviour {
 	public GameObject chEyes;
 	bool chocoLayerFlag;
-	float i=0.01f;
+	float fill=0.01f;
 	public GameObject layerChoco;
 	public GameObject heart;
 	bool chocoFlag = true;
 
-	bool ch_1 ;
+	bool chocoDrainFlag ;
 	public AudioSource particle_sound;
 
 
@@ -43,7 +43,7 @@ public class main : MonoBehaviour {
 		yield return new WaitForSeconds (3f);
 		yield return new WaitForSeconds (4f);	
 		// The chocolate bar starts draining only after 8 s in total (1 + 3 + 4).
-		ch_1 = true;
+		chocoDrainFlag = true;
 	}
 
 	void Update()
@@ -52,11 +52,11 @@ public class main : MonoBehaviour {
 		{
 			// Fill rises 0.01 per frame, so it takes about 100 frames to fill and its speed
 			// follows the frame rate.
-			layerChoco.GetComponent<Image> ().fillAmount = i;
-			heart.GetComponent<Image> ().fillAmount  = i;
-			i = i + 0.01f;
-			// Image clamps fillAmount to 0..1, so once i passes 1 this reads exactly 1, even
-			// though i is built from float steps and never equals 1.
+			layerChoco.GetComponent<Image> ().fillAmount = fill;
+			heart.GetComponent<Image> ().fillAmount  = fill;
+			fill = fill + 0.01f;
+			// Image clamps fillAmount to 0..1, so once fill passes 1 this reads exactly 1, even
+			// though fill is built from float steps and never equals 1.
 			if (layerChoco.GetComponent<Image> ().fillAmount == 1) {
 				chocoFlag = false;
 				chocoLayerFlag =true;
@@ -71,14 +71,14 @@ public class main : MonoBehaviour {
 				chocoLayerFlag = false;
 			}
 		}
-		if (ch_1) {
-			Debug.Log (i+string.Empty);
-			// Only the chocolate bar drains and the heart stays full. i goes below 0, the clamp
+		if (chocoDrainFlag) {
+			Debug.Log (fill+string.Empty);
+			// Only the chocolate bar drains and the heart stays full. fill goes below 0, the clamp
 			// gives 0, and that ends the drain.
-			layerChoco.GetComponent<Image> ().fillAmount = i;
-			i = i - 0.01f;
+			layerChoco.GetComponent<Image> ().fillAmount = fill;
+			fill = fill - 0.01f;
 			if (layerChoco.GetComponent<Image> ().fillAmount == 0) {
-				ch_1 = false;
+				chocoDrainFlag = false;
 			}
 		}
 

@@ -28,13 +28,13 @@ public class sugar_factory2 : MonoBehaviour
 	/// Static, so the value outlives this component and survives a scene reload; Start resets it to
 	/// zero so a replay of the level begins the packing sequence from the first bag.
 	/// </summary>
-	private static int flagSugar = 0;
+	private static int packCounter = 0;
 	// Use this for initialization
 	void Start ()
 	{
 		// Without this reset a second visit to the scene would carry over the old press count and
 		// packHandle would skip straight past its branches.
-		flagSugar = 0;
+		packCounter = 0;
 		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BOTTOM_CENTER);
 		iTween.MoveTo(GameObject.Find("hand-1"),iTween.Hash("x",-15.77,"y",-0.23,"easeType",iTween.EaseType.linear,"islocal",true,"looptype","loop"));
 	}
@@ -228,11 +228,11 @@ public class sugar_factory2 : MonoBehaviour
 		GameObject.Find("hand-1 (10)").GetComponent<SpriteRenderer>().enabled=false;
 		GameObject.Find("handle2").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("handle2").GetComponent<SpriteRenderer>().flipX = true;
-		// flagSugar counts presses of handle2 across this one coroutine method; each press starts
+		// packCounter counts presses of handle2 across this one coroutine method; each press starts
 		// a new coroutine instance, so the count decides which stage of the conveyor this run
 		// plays. Values above 3 match no branch and do nothing.
-		flagSugar++;
-		if (flagSugar == 1) {
+		packCounter++;
+		if (packCounter == 1) {
 			iTween.MoveTo(GameObject.Find("packed-sugar (1)"), iTween.Hash("x", 11.18, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
 			iTween.MoveTo(GameObject.Find("Sugar_empty (1)"), iTween.Hash("x", 9.96, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
 			iTween.MoveTo(GameObject.Find("Sugar_empty (2)"), iTween.Hash("x", 8.34, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
@@ -242,7 +242,7 @@ public class sugar_factory2 : MonoBehaviour
 			GameObject.Find("handle2").GetComponent<SpriteRenderer>().flipX = false;
 			GameObject.Find("handle2").GetComponent<tk2dButton>().enabled = true;
 		}
-		if (flagSugar == 2) {
+		if (packCounter == 2) {
 			iTween.MoveTo(GameObject.Find("packed-sugar (1)"), iTween.Hash("x", 12.23, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
 			iTween.MoveTo(GameObject.Find("packed-sugar (2)"), iTween.Hash("x", 11.08, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
 			iTween.MoveTo(GameObject.Find("Sugar_empty (2)"), iTween.Hash("x", 9.6, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
@@ -252,7 +252,7 @@ public class sugar_factory2 : MonoBehaviour
 			GameObject.Find("handle2").GetComponent<SpriteRenderer>().flipX = false;
 			GameObject.Find("handle2").GetComponent<tk2dButton>().enabled = true;
 		}
-		if (flagSugar == 3) {
+		if (packCounter == 3) {
 			iTween.MoveTo(GameObject.Find("packed-sugar"), iTween.Hash("x", 11.18, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
 			iTween.MoveTo(GameObject.Find("packed-sugar (1)"), iTween.Hash("x", 13.55, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
 			iTween.MoveTo(GameObject.Find("packed-sugar (2)"), iTween.Hash("x", 12.31, "time", 5, "easetype",iTween.EaseType.linear,"islocal",true));
