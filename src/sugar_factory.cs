@@ -14,11 +14,6 @@ public class sugar_factory : MonoBehaviour {
     public AudioSource leave_cutting;
     public AudioSource ganna_place;
 
-    /// <summary>
-    /// Not read anywhere in this class.
-    /// </summary>
-    float temp = 1f;
-
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
