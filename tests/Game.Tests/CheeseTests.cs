@@ -6,18 +6,9 @@ namespace Game.Tests
 	// Scenes 10 to 13, the cheese factory: cheez_factory, cheez_factory2, cheez_fact_3, cheez_fact_4 and cheez_trigger.
 	public class CheeseTests : World
 	{
-		static T Script<T> () where T : Component => Obj ("GameObject").AddComponent<T> ();
-
-		static void Hidden (params string[] names)
-		{
-			foreach (string name in names)
-				Prop (name, false);
-		}
-
 		// A draggable object stands below the colliders it is taken to.
 		static void Draggable (string name, bool collider, float x = 0) => Prop (name, true, collider).AddComponent<Drag> ().transform.position = new Vector3 (x, -2, 0);
 		static void Trigger (string name, bool collider) => Prop (name, true, collider).AddComponent<cheez_trigger> ();
-		static Transform At (string name) => Find (name).transform;
 		static SpriteRenderer Sprite (string name) => Find (name).GetComponent<SpriteRenderer> ();
 
 		static void Near (double expected, float actual) => Assert.Equal (expected, actual, 2);

@@ -62,7 +62,7 @@ namespace Game.Tests
 		static shape_filling ShapeFilling ()
 		{
 			Load ("shape_filling");
-			shape_filling scene = Obj ("GameObject").AddComponent<shape_filling> ();
+			shape_filling scene = Script<shape_filling> ();
 			foreach (GameObject layer in new[] { scene.filling_layer = Obj ("filling_layer", typeof (Image)), scene.choco_layer = Obj ("choco_layer", typeof (Image)) })
 				layer.GetComponent<Image> ().fillAmount = 0;
 			Shapes (scene, pieces: i => Baked[i], faded: true);
@@ -81,7 +81,7 @@ namespace Game.Tests
 		static topping_scene Topping ()
 		{
 			Load ("topping_scene");
-			topping_scene scene = Obj ("GameObject").AddComponent<topping_scene> ();
+			topping_scene scene = Script<topping_scene> ();
 			Shapes (scene, pieces: i => Enumerable.Range (1, 3).SelectMany (topping => Pieces (i + 1, topping)).ToArray ());
 			Props ("click-blip (1)", "Clik_1 (2)", "Hit_03", "particle 1 (1)", "Spiral_02.1.2 Fairydust", "CompltPartical");
 			Prop ("hand-1", false);
@@ -121,7 +121,7 @@ namespace Game.Tests
 				Game.shape = shape;
 				Game.step = 1;
 				Load ("freez_scene");
-				freez_scene scene = Obj ("GameObject").AddComponent<freez_scene> ();
+				freez_scene scene = Script<freez_scene> ();
 				Shapes (scene);
 				Props ("freezerr", "its time to cool down cake in to freezer (1)", "Hit_03", "Clik_1 (1)", "CompltPartical", "particle 1 (1)", "hand-1");
 				Button ("On", scene, "on_", true);
@@ -187,7 +187,7 @@ namespace Game.Tests
 		public void DeliveryDrivesTheCarOffWithTurningTyresSlidesNextInAndGoesToTheLastScene ()
 		{
 			Load ("delivery");
-			delivery scene = Obj ("GameObject").AddComponent<delivery> ();
+			delivery scene = Script<delivery> ();
 			Props ("-Deliver-Cake-To-Customer", "lets deliver the cake to the customer (1)", "car", "tyer", "tyer (1)", "van (1)", "particle 1 (1)", "CompltPartical");
 			Button ("next", scene, "next", true);
 			Player.Run (7.1f);
@@ -208,7 +208,7 @@ namespace Game.Tests
 			for (int shape = 1; shape <= 3; shape++) {
 				Game.shape = shape;
 				Load ("last_scene");
-				scene = Obj ("GameObject").AddComponent<last_scene> ();
+				scene = Script<last_scene> ();
 				Shapes (scene);
 				scene.close_eyes = Prop ("close_eyes");
 				scene.close_eyes2 = Prop ("close_eyes2");

@@ -26,16 +26,6 @@ namespace Game.Tests
 			};
 		}
 
-		static T Script<T> () where T : Component => Obj ("GameObject", typeof (T)).GetComponent<T> ();
-
-		static GameObject Hidden (params string[] names)
-		{
-			GameObject last = null;
-			foreach (string name in names)
-				last = Prop (name, false);
-			return last;
-		}
-
 		static GameObject Draggable (string name, bool collider, float x = 0, float y = 0)
 		{
 			GameObject go = Prop (name, true, collider);
@@ -115,8 +105,6 @@ namespace Game.Tests
 			Prop ("down_trigger", true, false).AddComponent<egg_trigger> ().transform.position = new Vector3 (0, -3, 0);
 			Draggable ("hen", false, 3, 0);
 		}
-
-		static Vector3 Local (string name) => Find (name).transform.localPosition;
 
 		[Fact]
 		public void MilkFactoryCartComesInThenDoorAndHintOpen ()

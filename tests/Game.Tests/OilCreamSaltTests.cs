@@ -22,12 +22,6 @@ namespace Game.Tests
 				steps[i] ();
 		}
 
-		protected static void Hidden (params string[] names)
-		{
-			foreach (string name in names)
-				Prop (name, false);
-		}
-
 		// "name (first)" to "name (last)".
 		protected static string[] Numbered (string name, int first, int last)
 		{
@@ -46,7 +40,6 @@ namespace Game.Tests
 		}
 
 		protected static void Trigger<T> (string name, bool collider = true) where T : Component => Prop (name, true, collider).AddComponent<T> ();
-		protected static Transform At (string name) => Find (name).transform;
 		protected static float LocalX (string name) => At (name).localPosition.x;
 		protected static float LocalY (string name) => At (name).localPosition.y;
 		protected static void Near (float expected, float actual) => Assert.Equal (expected, actual, 3);
@@ -74,7 +67,7 @@ namespace Game.Tests
 			Draggable ("basket", false);
 			Trigger<oil_trigger> ("flowe_collider");
 			Trigger<oil_trigger> ("bowl_collider", false);
-			oil_factory factory = Obj ("GameObject").AddComponent<oil_factory> ();
+			oil_factory factory = Script<oil_factory> ();
 			(factory.below_lines = Obj ("below_lines")).SetActive (false);
 			(factory.above_lines = Obj ("above_lines")).SetActive (false);
 			factory.nuts = new[] { Prop ("nut") };
@@ -177,7 +170,7 @@ namespace Game.Tests
 			Draggable ("oil-empty-bottle", false);
 			Trigger<machine_trigger> ("bowl_trigger");
 			Trigger<machine_trigger> ("car");
-			oil_factory_2 factory = Obj ("GameObject").AddComponent<oil_factory_2> ();
+			oil_factory_2 factory = Script<oil_factory_2> ();
 			factory.oil_layer = Prop ("oil_layer");
 			factory.oil_layer.AddComponent<Image> ().fillAmount = 0;
 			factory.lines = Obj ("lines");
@@ -263,7 +256,7 @@ namespace Game.Tests
 			Draggable ("cap", false);
 			Trigger<g_trigger> ("milk_colider");
 			Trigger<g_trigger> ("box");
-			cream_factory factory = Obj ("GameObject").AddComponent<cream_factory> ();
+			cream_factory factory = Script<cream_factory> ();
 			factory.cream_layer = Prop ("cream-layer");
 			factory.cream_layer.AddComponent<Image> ().fillAmount = 0;
 			Button ("machine", factory, "machine_anime").AddComponent<Drag> ().GetComponent<BoxCollider> ().enabled = false;
@@ -370,7 +363,7 @@ namespace Game.Tests
 			Trigger<salt_trigger> ("salt_collider");
 			Trigger<salt_trigger> ("machine_collider");
 			Trigger<salt_trigger> ("salt_empty", false);
-			salt_factory factory = Obj ("GameObject").AddComponent<salt_factory> ();
+			salt_factory factory = Script<salt_factory> ();
 			Button ("on", factory, "on_machine");
 			Button ("next", factory, "next", shown: false);
 			steps = new Action[] {

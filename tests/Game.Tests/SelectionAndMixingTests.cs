@@ -62,7 +62,6 @@ namespace Game.Tests
 
 		static FieldInfo Flag (string flag) => typeof (GameManager).GetField (flag);
 		static bool SoundPlaying (string name) => Find (name).GetComponent<AudioSource> ().isPlaying;
-		static Vector3 Local (string name) => Find (name).transform.localPosition;
 
 		[Fact]
 		public void SelectionBeltRunsThreeSecondsThenEnablesTheShapesAndAnEarlyClickDoesNothing ()

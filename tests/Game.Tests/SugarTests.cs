@@ -161,7 +161,7 @@ namespace Game.Tests
 		static void Build ()
 		{
 			Load ("sugar_factory2");
-			sugar_factory2 factory = new GameObject ("GameObject").AddComponent<sugar_factory2> ();
+			sugar_factory2 factory = Script<sugar_factory2> ();
 			factory.juiceLayer = Obj ("juice-layer", typeof (Image));
 			factory.juiceLayer2 = Obj ("juice-layer-2", typeof (Image));
 			factory.juiceLayer.GetComponent<Image> ().fillAmount = factory.juiceLayer2.GetComponent<Image> ().fillAmount = 0;

@@ -55,6 +55,16 @@ namespace Game.Tests
 				Prop (name);
 		}
 
+		// Props that the scene starts hidden.
+		protected static void Hidden (params string[] names)
+		{
+			foreach (string name in names)
+				Prop (name, false);
+		}
+
+		// A scene script on its own object, as the scene holds it.
+		protected static T Script<T> () where T : Component => Obj ("GameObject").AddComponent<T> ();
+
 		// A 2D Toolkit button wired to the handler's method, as the scene wires it.
 		protected static GameObject Button (string name, Component handler, string message, bool enabled = false, bool shown = true)
 		{
@@ -67,6 +77,8 @@ namespace Game.Tests
 		}
 
 		protected static GameObject Find (string name) => GameObject.Find (name);
+		protected static Transform At (string name) => Find (name).transform;
+		protected static Vector3 Local (string name) => Find (name).transform.localPosition;
 		protected static bool Shown (string name) => Find (name).GetComponent<SpriteRenderer> ().enabled;
 		protected static bool On (string name) => Find (name).GetComponent<tk2dButton> ().enabled;
 		protected static bool ColliderOn (string name) => Find (name).GetComponent<BoxCollider> ().enabled;
